@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class BackEscape : MonoBehaviour 
+{
+
+	static System.Action<bool> _scoreReportCallback;
+
+
+	void Update ()
+	{
+		// Escape is what the Android back key reports in Unity.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{	
+			if(HandleGooglePlaySignIn.reaperIsSignedIntoGooglePlayGames == true)
+			{
+				HandleUpdateHighestScoreLeaderboard();
+			}
+
+			
+			Application.Quit();
+			
+		}
+	}
+
+
+	
+	void HandleUpdateHighestScoreLeaderboard()
+	{
+		Debug.Log ("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
+		// Social.ReportScore takes a long, hence the cast. The callback result is ignored.
+		Social.ReportScore((long)ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
+			// Do whatever you want upon completion
+			return;
+		});
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Sprite button that returns to TitleScreen, using the same two-sprite hover look as the other
+/// buttons.
+/// </summary>
+public class ToTitleScreen : MonoBehaviour 
+{
+	private bool _mouseIsOverButton;
+	private SpriteRenderer _buttonPressedRenderer;
+	
+	[SerializeField]
+	private Sprite[] _sprites;
+	
+	
+	// Use this for initialization
+	void Awake () 
+	{
+		_buttonPressedRenderer = GetComponent<SpriteRenderer>();
+	}
+	
+	void Update () 
+	{
+		if(_mouseIsOverButton)
+		{
+			_buttonPressedRenderer.sprite = _sprites[1];
+			
+			// Triggers on release over the button, and TitleScreen must be in the build.
+			if(Input.GetMouseButtonUp(0))
+			{
+				Application.LoadLevel ("TitleScreen");
+			}
+		}
+		
+		else if(_buttonPressedRenderer.sprite == _sprites[1]) // if sprite of this button is equal to sprites 1 then change it to 0
+		{
+			_buttonPressedRenderer.sprite = _sprites[0];
+		}
+		
+	}
+	
+	
+	// Methods (if any) go down here.
+	void OnMouseEnter()
+	{		
+		_mouseIsOverButton = true;
+	}
+	
+	
+	void OnMouseExit()
+	{
+		_mouseIsOverButton = false;
+	}
+}
