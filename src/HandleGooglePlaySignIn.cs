@@ -5,8 +5,8 @@ public class HandleGooglePlaySignIn : MonoBehaviour
 	public static bool reaperIsSignedIntoGooglePlayGames;
 	
 	/// <summary>
-	/// Set in the Inspector for devices without the service. When true, nothing here loads the
-	/// title screen.
+	/// Set in the Inspector for devices without the service. When true, the title screen loads
+	/// without signing in.
 	/// </summary>
 	[SerializeField]
 	bool _deviceCannotUseGooglePlay;
@@ -29,6 +29,11 @@ public class HandleGooglePlaySignIn : MonoBehaviour
 				Application.LoadLevel("TitleScreen");
 	        }
 	    });
+		}
+		else
+		{
+			reaperIsSignedIntoGooglePlayGames = false;
+			Application.LoadLevel("TitleScreen");
 		}
 	}
 }
