@@ -125,7 +125,7 @@ public static class Program
 		Console.WriteLine("Scene " + Application.loadedLevelName + " at " + Time.time.ToString("0.00") + " s");
 		foreach (GameObject obj in Engine.objects.Where(o => o.activeInHierarchy && (name == null || o.name == name)))
 		{
-			var parts = new List<string> { obj.name + " at " + (Vector2)obj.transform.position };
+			var parts = new List<string> { obj.name + " at " + (Vector2)obj.transform.position + (obj.transform.parent ? " on " + obj.transform.parent.name : "") };
 			foreach (Component component in obj.GetComponents<Component>())
 			{
 				switch (component)
@@ -143,7 +143,7 @@ public static class Program
 						parts.Add("animator " + string.Join(" ", animator.parameters.Select(p => p.Key + "=" + (p.Value is float f ? f.ToString("0.##") : p.Value))));
 						break;
 					case Rigidbody2D body:
-						parts.Add("velocity " + body.velocity);
+						parts.Add("velocity " + body.velocity + " gravity " + body.gravityScale);
 						break;
 				}
 			}
