@@ -9,12 +9,12 @@ namespace GoogleMobileAds.Api
 	{
 		public const string TestDeviceSimulator = "SIMULATOR";
 
-		public readonly List<string> testDevices = new List<string>();
-		public readonly List<string> keywords = new List<string>();
-		public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
-		public Gender gender;
-		public DateTime? birthday;
-		public bool? childDirected;
+		internal readonly List<string> testDevices = new List<string>();
+		internal readonly List<string> keywords = new List<string>();
+		internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+		internal Gender gender;
+		internal DateTime? birthday;
+		internal bool? childDirected;
 
 		public class Builder
 		{

@@ -3,13 +3,6 @@ namespace GoogleMobileAds.Api
 {
 	public class AdSize
 	{
-		public static readonly AdSize SmartBanner = new AdSize("SmartBanner");
-
-		public readonly string name;
-
-		AdSize(string name)
-		{
-			this.name = name;
-		}
+		public static readonly AdSize SmartBanner = new AdSize();
 	}
 }
