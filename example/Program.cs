@@ -62,6 +62,7 @@ public static class Program
 					Input.buttons[button] = true;
 					Frames(Seconds(words[4]));
 					Input.buttons[button] = false;
+					Frames(1);
 					break;
 				case "touch":
 					Touch(int.Parse(words[1]), new Vector2(float.Parse(words[2]), float.Parse(words[3])), Math.Max(2, Seconds(words[4])));
@@ -105,6 +106,7 @@ public static class Program
 		Input.keys.Add(key);
 		Frames(frames);
 		Input.keys.Remove(key);
+		Frames(1);
 	}
 
 	/// <summary>One finger: Began, then Stationary, then Ended.</summary>

@@ -153,10 +153,15 @@ public static class Scenes
 		ghostBoss.bossHealth = 3;
 		ghostBoss.flingPlayerTarget = Make("BossFlingTarget", 13f, 2f);
 
-		Solid("Ground1", 4f, -0.5f, 10f, 1f);
-		Solid("Ground2", 17f, -0.5f, 12f, 1f);
-		if (level != 3)
+		if (level == 3)
 		{
+			// Level 3 has no pit: its ground runs on with no gap.
+			Solid("Ground", 11f, -0.5f, 24f, 1f);
+		}
+		else
+		{
+			Solid("Ground1", 4f, -0.5f, 10f, 1f);
+			Solid("Ground2", 17f, -0.5f, 12f, 1f);
 			GameObject pit = Trigger("PitOfDeath", 10f, -2f, 2f);
 			pit.AddComponent<PitDeath>();
 			pit.AddComponent<LavaDeath>();

@@ -16,7 +16,7 @@ public class MenuTests
 
 		Game.Start("Splash");
 		Game.Run("mouse 0 640 360 0.02");
-		Assert.Equal("GooglePlaySignIn", Game.Scene);
+		Assert.Contains("Loaded scene GooglePlaySignIn", Game.Printed);
 	}
 
 	[Fact]
