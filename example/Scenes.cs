@@ -69,7 +69,9 @@ public static class Scenes
 			Camera().AddComponent<GoogleMobileAdsScript>();
 			Make("UpdateLeaderBoard").AddComponent<UpdateLeaderBoard>();
 			Make("PostingScore", 0f, 2f).AddComponent<GUIText>();
-			Button<PostScore>("PostScore", 0f).GetComponent<PostScore>().colorSpeed = 0.5f;
+			PostScore post = Button<PostScore>("PostScore", 0f).GetComponent<PostScore>();
+			post.colorSpeed = 0.5f;
+			post.leaderboardID = "LEADERBOARD_FASTEST_TIME_ID";
 			Button<ToTitleScreen>("ToTitleScreen", -1f);
 			Make("BackForMenu").AddComponent<BackForMenu>();
 		};

@@ -15,9 +15,10 @@ public class BackEscape : MonoBehaviour
 			{
 				HandleUpdateHighestScoreLeaderboard();
 			}
-
-			
-			Application.Quit();
+			else
+			{
+				Application.Quit();
+			}
 			
 		}
 	}
@@ -27,10 +28,10 @@ public class BackEscape : MonoBehaviour
 	void HandleUpdateHighestScoreLeaderboard()
 	{
 		Debug.Log ("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
-		// Social.ReportScore takes a long, hence the cast. The callback result is ignored.
+		// Social.ReportScore takes a long, hence the cast. The app quits once the report is done,
+		// whatever its result.
 		Social.ReportScore((long)ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
-			// Do whatever you want upon completion
-			return;
+			Application.Quit();
 		});
 	}
 }

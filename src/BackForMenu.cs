@@ -16,18 +16,20 @@ public class BackForMenu : MonoBehaviour
 			{
 				HandleUpdateHighestScoreLeaderboard();
 			}
-			
-			Application.Quit();
+			else
+			{
+				Application.Quit();
+			}
 		}
 	}
 
 	void HandleUpdateHighestScoreLeaderboard()
 	{
 		Debug.Log ("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
-		// Sends the current PlayerScore as a long. Success or failure is not checked.
+		// Sends the current PlayerScore as a long, and quits once the report is done, whether or
+		// not it succeeded.
 		Social.ReportScore((long)ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
-			// Do whatever you want upon completion
-			return;
+			Application.Quit();
 		});
 	}
 }

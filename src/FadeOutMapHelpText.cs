@@ -75,9 +75,8 @@ public class FadeOutMapHelpText : MonoBehaviour
 		_oldTimeTime = Time.time;
 		_currentlyFadingText = true;
 
-		// With colorSpeed 0.5 the fade needs 2 s, so this window is just long enough. A smaller
-		// speed leaves the text partly visible.
-		yield return new WaitForSeconds(2f);
+		// The fade needs 1/colorSpeed seconds (2 s at 0.5), so the window lasts that long.
+		yield return new WaitForSeconds(1f / colorSpeed);
 
 		_currentlyFadingText = false;
 	}

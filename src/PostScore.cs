@@ -35,7 +35,7 @@ public class PostScore : MonoBehaviour
 
 	void Start()
 	{
-		// Read but not used below. The posted value is totalTime instead.
+		// The playthrough time that UpdateLeaderBoard stored; the button posts it.
 		timeScore = (long) PlayerPrefs.GetFloat("TimeScore", 0f);
 		
 		//to reduced extra UI assets, use GUIText as this will be on lots of different scenes
@@ -57,9 +57,8 @@ public class PostScore : MonoBehaviour
 		// later.
 		if (_mouseIsOverButton && Input.GetMouseButtonDown(0) && !_scoreNowBeingPosted)
 		{
-			// Seconds since app start, truncated. For example, 83.9 s becomes 83. It is posted as
-			// the fastest time.
-			totalTime = (long) Time.time;
+			// The stored playthrough time, in whole seconds. It is posted as the fastest time.
+			totalTime = timeScore;
 	
 			//do the Coroutine
 			StartCoroutine(ShowScoreWasPosted());
@@ -67,7 +66,7 @@ public class PostScore : MonoBehaviour
 			// In testing mode the animation plays but nothing is sent.
 			if (!testing)
 			{
-				Social.ReportScore(totalTime, "LEADERBOARD_FASTEST_TIME_ID", (bool success) => {
+				Social.ReportScore(totalTime, leaderboardID, (bool success) => {
 					return;              // handle success or failure
 				});
 			}

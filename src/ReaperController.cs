@@ -194,19 +194,19 @@ public class ReaperController : MonoBehaviour {
 			_isMovingRight = false;
 			_resetFallingCoroutine = true;
 			_fallingCoroutineRunning = false;
-			
-			if (PlayerMapMovement.cameFromLevel == 1)
-			{
-				Destroy(_lavaDeath);
-			}
-			if (PlayerMapMovement.cameFromLevel == 2)
-			{
-				Destroy(_pitDeath);
-			}
-			if (permanentFly == true)
-			{
-				canFly = true;
-			}
+		}
+		
+		if (PlayerMapMovement.cameFromLevel == 1)
+		{
+			Destroy(_lavaDeath);
+		}
+		if (PlayerMapMovement.cameFromLevel == 2)
+		{
+			Destroy(_pitDeath);
+		}
+		if (permanentFly == true)
+		{
+			canFly = true;
 		}
 	}
 	

@@ -12,9 +12,8 @@ public class ShowScore : MonoBehaviour {
 
 	private void Start()
 	{
-		// Taken from the score here, so Update sets digits only after the score first changes.
-		// Until then the animators keep whatever number they start with.
-		_currentScore = ReaperController.PlayerScore;
+		// -1 matches no score, so the first Update sets the digits to the score carried into this scene.
+		_currentScore = -1;
 
 		// Objects named x0 (tens digit) and 0x (units digit) must exist with an Animator when
 		// Start runs.

@@ -7,7 +7,7 @@ public class UpdateLeaderBoard : MonoBehaviour
 
 	/// <summary>
 	/// Static, so the playthrough time is sent at most once per app session even if this scene
-	/// loads again.
+	/// loads again; a report that failed is sent again on the next load.
 	/// </summary>
 	static bool _alreadyUpdatedLeaderboardThisSession;
 	
@@ -29,16 +29,18 @@ public class UpdateLeaderBoard : MonoBehaviour
 			totalTime = PlayerMapMovement.totalPlaythoughTime ; 
 			// The fraction is truncated before posting, so 870.7 s becomes 870.
 			totalPlaythroughTime = (long) totalTime;
+			// Stored for PostScore's button.
+			PlayerPrefs.SetFloat("TimeScore", totalTime);
 			Debug.Log("Is this subtracted time still the same as before? -> " + PlayerMapMovement.subtractTimeWhenPlayerFirstStartsTheGame);
 			Debug.Log("It took you " + totalTime + " to complete the game.");
 
+			_alreadyUpdatedLeaderboardThisSession = true;
 			if (HandleGooglePlaySignIn.reaperIsSignedIntoGooglePlayGames)
 			{
 				Social.ReportScore(totalPlaythroughTime, "LEADERBOARD_FASTEST_TIME_ID", (bool success) => {
-				        return;              // handle success or failure
+				        _alreadyUpdatedLeaderboardThisSession = success;              // a failed report is tried again on the next load
 				});
 			}
-			_alreadyUpdatedLeaderboardThisSession = true;
 		}
 
 		

@@ -221,9 +221,9 @@ public class LevelTests
 		Game.Run("wait 0.1");
 		Assert.Equal("GameOver", Game.Scene);
 
-		Game.Start("Level2");
-		PlayerMapMovement.levelsBeaten = 2;
-		Game.Run("load Level2");
+		Game.Start("Level1");
+		PlayerMapMovement.levelsBeaten = 1;
+		Game.Run("load Level1");
 		Game.Place("Reaper", 10f, -1.2f);
 		Game.Run("wait 1.1");
 		Assert.Equal("WorldMap", Game.Scene);

@@ -101,6 +101,46 @@ public class MenuTests
 		Game.Run("press Escape");
 		Assert.DoesNotContain("YOUR_LEADERBOARD_ID", Game.Printed);
 		Assert.True(Engine.quitting);
+
+		// A real service reports later: both back keys wait for the report before quitting.
+		foreach (string scene in new[] { "TitleScreen", "GooglePlayUI" })
+		{
+			Game.Start(scene, signedIn: true);
+			ReportsLater platform = new ReportsLater();
+			Social.Active = platform;
+			Game.Run("press Escape");
+			Assert.False(Engine.quitting);
+			platform.report(false);
+			Assert.True(Engine.quitting);
+		}
+	}
+
+	/// <summary>A platform whose reports finish only when the test calls back.</summary>
+	class ReportsLater : UnityEngine.SocialPlatforms.ISocialPlatform
+	{
+		public System.Action<bool> report;
+
+		public UnityEngine.SocialPlatforms.ILocalUser localUser
+		{
+			get { return null; }
+		}
+
+		public void ReportScore(long score, string board, System.Action<bool> callback)
+		{
+			report = callback;
+		}
+
+		public void ReportProgress(string achievementID, double progress, System.Action<bool> callback)
+		{
+		}
+
+		public void ShowAchievementsUI()
+		{
+		}
+
+		public void ShowLeaderboardUI()
+		{
+		}
 	}
 
 	[Fact]
@@ -154,8 +194,10 @@ public class MenuTests
 		Assert.Contains("Social: leaderboard LEADERBOARD_HIGH_SCORE_ID = 0", Game.Printed);
 		Assert.Contains("Social: leaderboard LEADERBOARD_FASTEST_TIME_ID", Game.Printed);
 		GUIText posting = Game.Get<GUIText>("PostingScore");
-		Game.Run("click PostScore");
+		Game.Get<PostScore>("PostScore").leaderboardID = "BOARD";
+		Game.Run("wait 1", "click PostScore");
 		Assert.Equal("Posting Score.", posting.text);
+		Assert.Contains("Social: leaderboard BOARD = " + (long)PlayerMapMovement.totalPlaythoughTime, Game.Printed);
 		Game.Run("click PostScore");
 		Assert.Equal("Please Wait to post again.", posting.text);
 		Game.Run("wait 4.5");

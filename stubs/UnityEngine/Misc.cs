@@ -75,5 +75,10 @@ namespace UnityEngine
 		{
 			return _floats.TryGetValue(key, out float value) ? value : defaultValue;
 		}
+
+		public static void SetFloat(string key, float value)
+		{
+			_floats[key] = value;
+		}
 	}
 }
