@@ -28,9 +28,8 @@ public class BackEscape : MonoBehaviour
 	void HandleUpdateHighestScoreLeaderboard()
 	{
 		Debug.Log ("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
-		// Social.ReportScore takes a long, hence the cast. The app quits once the report is done,
-		// whatever its result.
-		Social.ReportScore((long)ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
+		// The app quits once the report is done, whatever its result.
+		Social.ReportScore(ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
 			Application.Quit();
 		});
 	}

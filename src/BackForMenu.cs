@@ -28,7 +28,7 @@ public class BackForMenu : MonoBehaviour
 		Debug.Log ("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
 		// Sends the current PlayerScore as a long, and quits once the report is done, whether or
 		// not it succeeded.
-		Social.ReportScore((long)ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
+		Social.ReportScore(ReaperController.PlayerScore, "YOUR_LEADERBOARD_ID", (bool success) => { 
 			Application.Quit();
 		});
 	}

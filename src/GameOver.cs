@@ -77,7 +77,7 @@ public class GameOver : MonoBehaviour
 	{
 		if (HandleGooglePlaySignIn.reaperIsSignedIntoGooglePlayGames)
 		{
-			Social.ReportScore(((ReaperController.PlayerScore)), "LEADERBOARD_HIGH_SCORE_ID", (bool success) => {
+			Social.ReportScore(ReaperController.PlayerScore, "LEADERBOARD_HIGH_SCORE_ID", (bool success) => {
 				        return;              // handle success or failure
 			});
 		}

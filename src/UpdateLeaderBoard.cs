@@ -56,9 +56,9 @@ public class UpdateLeaderBoard : MonoBehaviour
 
 	void HandleUpdateHighestScoreLeaderboard ()
 	{
-		Debug.Log("Last Score (This is what would be sent): " + ((ReaperController.PlayerScore)));
+		Debug.Log("Last Score (This is what would be sent): " + ReaperController.PlayerScore);
 
-		Social.ReportScore(((ReaperController.PlayerScore)), "LEADERBOARD_HIGH_SCORE_ID", (bool success) => {
+		Social.ReportScore(ReaperController.PlayerScore, "LEADERBOARD_HIGH_SCORE_ID", (bool success) => {
 				return;              // handle success or failure
 			});
 	}
