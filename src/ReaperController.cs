@@ -634,8 +634,7 @@ public class ReaperController : MonoBehaviour {
 		// later frames.
 		if (_deathsDeathFlyUp == false)
 		{
-			Vector2 _zeroOutVelocity = Vector2.zero;
-			rigidbody2D.velocity = _zeroOutVelocity;
+			rigidbody2D.velocity = Vector2.zero;
 			rigidbody2D.AddForce(Vector2.up * flyingForce * 5f);
 			_deathsDeathFlyUp = true;
 		}
