@@ -63,9 +63,7 @@ public class AbilityTimers : MonoBehaviour {
 				_lastNumberOfCoins = numberOfCoins; //used to determine if a coin has been "associated" with the ability yet.
 				_jumpPowerUp.SetActive (true); //shows the double jump ability on the hud
 				_jumpPowerUpFlashing.enabled = false; //in case the ability was flashing before the player collected a coin, this stops the flashing
-				// The Color constructor clamps to 0..1, so 255 in each channel works as full white
-				// and fully opaque.
-				_jumpPowerUpFlashing.flashingSprite.color = new Color (255,255,255,255); //makes sure the hud object is visible
+				_jumpPowerUpFlashing.flashingSprite.color = Color.white; //makes sure the hud object is visible
 				// String-named coroutines have to be stopped by the same name. This cancels the
 				// old countdown before a new one starts.
 				StopCoroutine ("CoinOfTheDeadTimer"); //stops the timer if a coin has been collected while it's counting down so it can start a new timer
@@ -98,7 +96,7 @@ public class AbilityTimers : MonoBehaviour {
 				_lastNumberOfFlyingPowerUps = numberOfFlyingPowerUps; //used to determine if a wings of death power up has been associated with the ability yet.
 				_wings.SetActive (true); //shows the flying ability on the hud
 				_wingsFlashing.enabled = false; //in case the ability was flashing before the player collected a wings of death power up, this stops the flashing
-				_wingsFlashing.flashingSprite.color = new Color (255,255,255,255); //makes sure the hud object is visible
+				_wingsFlashing.flashingSprite.color = Color.white; //makes sure the hud object is visible
 				StopCoroutine ("PowerUpOfDeathTimer"); //stops the timer if a wings of death power up has been collected while it's counting down so it can start a new timer
 			}
 			StartCoroutine ("PowerUpOfDeathTimer", powerUpOfDeathTimer); //starts the flying timer
@@ -116,7 +114,7 @@ public class AbilityTimers : MonoBehaviour {
 		{
 			_wings.SetActive (true); //shows the flying ability on the hud
 			_wingsFlashing.enabled = false; //in case the ability was flashing before, this stops the flashing
-			_wingsFlashing.flashingSprite.color = new Color (255,255,255,255); //makes sure the hud object is visible
+			_wingsFlashing.flashingSprite.color = Color.white; //makes sure the hud object is visible
 		}
 	}
 	
