@@ -6,8 +6,7 @@ public class GameOver : MonoBehaviour
 	private bool canSelect;
 	
 	/// <summary>
-	/// Static, so the count lasts across scene loads for the whole session and is never reset in
-	/// the shown code.
+	/// Static, so the count lasts across scene loads for the whole session and is never reset.
 	/// </summary>
 	public static int TotalDeaths;
 	public bool adOnDeath;

@@ -8,7 +8,7 @@ using UnityEngine;
 public class PlayerMapMovement : MonoBehaviour {
 	public bool playerIsMoving;
 	/// <summary>
-	/// Kept from the original layout; nothing shown here reads or writes it.
+	/// Nothing reads or writes it.
 	/// </summary>
 	private int _oldMapLevelDot = 1;
 	public static int levelsBeaten; //this is the total overall amount of levels beaten. This is how I determine the number of paths for the player to select.
